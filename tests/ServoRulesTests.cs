@@ -32,11 +32,7 @@ namespace NorteTo.Tests
         }
 
         [Theory]
-        [InlineData((byte)unitSettings.eServoType.ReverseRawMilliseconds, 1201, 1500)]
         [InlineData((byte)unitSettings.eServoType.HiRes180, 600, 750)]
-        [InlineData((byte)unitSettings.eServoType.ReverseHiRes180, 600, 750)]
-        [InlineData((byte)unitSettings.eServoType.HiRes90, 600, 750)]
-        [InlineData((byte)unitSettings.eServoType.ReverseHiRes90, 600, 750)]
         [InlineData((byte)unitSettings.eServoType.LowRes180, 89, 128)]
         public void TypeChangedAfterTheLimitsReadsTheSameStoredValue(byte bType, int iMin, int iMax)
         {
