@@ -594,7 +594,7 @@ namespace NorteTo
             SERVO[12].Label = "M";
             SERVO[13].Label = "N";
             SERVO[14].Label = "O";
-            SERVO[15].Label = "autoP";
+            SERVO[15].Label = "P";
         }
     }
 }

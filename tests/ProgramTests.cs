@@ -53,7 +53,7 @@ namespace NorteTo.Tests
                 Assert.Equal(new int[] { 500, 2500, 128, (i + 1) * 6 }, new int[] { unit.SERVO[i].rawMin, unit.SERVO[i].rawMax, unit.SERVO[i].Trim, unit.SERVO[i].Port });
             }
             Assert.Equal("A", unit.SERVO[0].Label);
-            Assert.Equal("autoP", unit.SERVO[15].Label);
+            Assert.Equal("P", unit.SERVO[15].Label);
         }
     }
 }
