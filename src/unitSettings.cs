@@ -285,15 +285,15 @@ namespace NorteTo
                         case eServoType.ReverseRawMilliseconds:
                             return iMaxLimit; //handle in hardware
                         case eServoType.HiRes180:
-                            return (int)Math.Round((double)(iMaxLimit / 2d));
+                            return (int)Math.Round(iMaxLimit / 2d);
                         case eServoType.ReverseHiRes180:
-                            return (int)Math.Round((double)(iMaxLimit / 2d));
+                            return (int)Math.Round(iMaxLimit / 2d);
                         case eServoType.HiRes90:
-                            return (int)Math.Round((double)(iMaxLimit / 2d));
+                            return (int)Math.Round(iMaxLimit / 2d);
                         case eServoType.ReverseHiRes90:
-                            return (int)Math.Round((double)(iMaxLimit / 2d));
+                            return (int)Math.Round(iMaxLimit / 2d);
                         case eServoType.LowRes180:
-                            return (int)Math.Round(((double)(iMaxLimit - 500) / 2000d) * 255);
+                            return (int)Math.Round(((iMaxLimit - 500) / 2000d) * 255);
                         default:
                             return iMaxLimit;
                     }
@@ -328,7 +328,7 @@ namespace NorteTo
                             iMaxLimit = value * 2;
                             break;
                         case eServoType.LowRes180:
-                            iMaxLimit = (int)(((double)value / 255d) * 2000d) + 500;
+                            iMaxLimit = (int)((value / 255d) * 2000d) + 500;
                             break;
                     }
                 }
@@ -345,15 +345,15 @@ namespace NorteTo
                         case eServoType.ReverseRawMilliseconds:
                             return iMinLimit; //handle in hardware
                         case eServoType.HiRes180:
-                            return (int)Math.Round((double)(iMinLimit / 2d));
+                            return (int)Math.Round(iMinLimit / 2d);
                         case eServoType.ReverseHiRes180:
-                            return (int)Math.Round((double)(iMinLimit / 2d));
+                            return (int)Math.Round(iMinLimit / 2d);
                         case eServoType.HiRes90:
-                            return (int)Math.Round((double)(iMinLimit / 2d));
+                            return (int)Math.Round(iMinLimit / 2d);
                         case eServoType.ReverseHiRes90:
-                            return (int)Math.Round((double)(iMinLimit / 2d));
+                            return (int)Math.Round(iMinLimit / 2d);
                         case eServoType.LowRes180:
-                            return (int)Math.Round(((double)(iMinLimit - 500) / 2000d) * 255);
+                            return (int)Math.Round(((iMinLimit - 500) / 2000d) * 255);
                         default:
                             return iMinLimit;
                     }
@@ -382,7 +382,7 @@ namespace NorteTo
                             iMinLimit = value * 2;
                             break;
                         case eServoType.LowRes180:
-                            iMinLimit = (int)(((double)value / 255d) * 2000d) + 500;
+                            iMinLimit = (int)((value / 255d) * 2000d) + 500;
                             break;
                     }
                 }
