@@ -401,8 +401,8 @@ namespace NorteTo
             }
 
             /// <summary>
-            /// Upper bound for the limit in the unit of the current Type. It mirrors RawMode.Max,
-            /// HiResMode.Max and LowResMode.Max, and unknown types fall back to the HiRes bound.
+            /// Upper bound for the limit in the unit of the current Type: RawMode.Max,
+            /// HiResMode.Max or LowResMode.Max. Unknown types fall back to the HiRes bound.
             /// </summary>
             public int MaxMaximum
             {
@@ -411,28 +411,28 @@ namespace NorteTo
                     switch (bType)
                     {
                         case eServoType.RawMilliseconds:
-                            return 2500;
+                            return (int)RawMode.Max;
                         case eServoType.ReverseRawMilliseconds:
-                            return 2500;
+                            return (int)RawMode.Max;
                         case eServoType.HiRes180:
-                            return 1250;
+                            return (int)HiResMode.Max;
                         case eServoType.ReverseHiRes180:
-                            return 1250;
+                            return (int)HiResMode.Max;
                         case eServoType.HiRes90:
-                            return 1250;
+                            return (int)HiResMode.Max;
                         case eServoType.ReverseHiRes90:
-                            return 1250;
+                            return (int)HiResMode.Max;
                         case eServoType.LowRes180:
-                            return 255;
+                            return (int)LowResMode.Max;
                         default:
-                            return 1250;
+                            return (int)HiResMode.Max;
                     }
                 }
             }
 
             /// <summary>
-            /// Lower bound, matching MaxMaximum type by type. The unknown-type fallback is 250 here
-            /// too.
+            /// Lower bound, matching MaxMaximum type by type. The unknown-type fallback is
+            /// HiResMode.Min here too.
             /// </summary>
             public int MinMinimum
             {
@@ -441,21 +441,21 @@ namespace NorteTo
                     switch (bType)
                     {
                         case eServoType.RawMilliseconds:
-                            return 500;
+                            return (int)RawMode.Min;
                         case eServoType.ReverseRawMilliseconds:
-                            return 500;
+                            return (int)RawMode.Min;
                         case eServoType.HiRes180:
-                            return 250;
+                            return (int)HiResMode.Min;
                         case eServoType.ReverseHiRes180:
-                            return 250;
+                            return (int)HiResMode.Min;
                         case eServoType.HiRes90:
-                            return 250;
+                            return (int)HiResMode.Min;
                         case eServoType.ReverseHiRes90:
-                            return 250;
+                            return (int)HiResMode.Min;
                         case eServoType.LowRes180:
-                            return 0;
+                            return (int)LowResMode.Min;
                         default:
-                            return 250;
+                            return (int)HiResMode.Min;
                     }
                 }
             }
@@ -574,8 +574,8 @@ namespace NorteTo
                 SERVO[i].Port = (byte)((i + 1) * 6);
                 // Set in stored units. For servos still at the default Type 0, the raw case stores
                 // 500 unchanged.
-                SERVO[i].MinLimit = 500; //Not a low res servo
-                SERVO[i].MaxLimit = 2500; //Not a low res servo
+                SERVO[i].MinLimit = (int)RawMode.Min; //Not a low res servo
+                SERVO[i].MaxLimit = (int)RawMode.Max; //Not a low res servo
                 SERVO[i].Trim = 128; //Zero trim
                 SERVO[i].CurPos = 0;
             }
