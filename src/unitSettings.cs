@@ -566,7 +566,7 @@ namespace NorteTo
             SERVO = new structSERVO[16];
             for (int i = 0; i < 16; i++)
             {
-                SERVO[1].Type = eServoType.RawMilliseconds;
+                SERVO[i].Type = eServoType.RawMilliseconds;
                 // Writing through the array index changes the element itself. Copying the struct
                 // into a local first would lose these writes.
                 SERVO[i].Address = i;
