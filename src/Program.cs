@@ -20,7 +20,7 @@ namespace NorteTo
             {
                 int iServo = int.Parse(args[0]) - 1;
                 // Type first, because the limit setters convert from its display unit.
-                unit.SERVO[iServo].Type = (unitSettings.eServoType)Enum.Parse(typeof(unitSettings.eServoType), args[1]);
+                unit.SERVO[iServo].Type = Enum.Parse<unitSettings.eServoType>(args[1]);
                 unit.SERVO[iServo].MinLimit = int.Parse(args[2]);
                 unit.SERVO[iServo].MaxLimit = int.Parse(args[3]);
                 Settings.Default.Setting = WriteUnit(unit);
